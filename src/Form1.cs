@@ -1,0 +1,188 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using System.Threading;
+using System.Drawing;
+using System.Collections.Generic;
+
+using NAudio.Wave;
+using NAudio.CoreAudioApi;
+
+using Timer = System.Windows.Forms.Timer;
+
+namespace SoundBottler {
+	public partial class Form1 : Form {
+		
+		class Dev : IComparable {
+			private string devstr;
+			private MMDevice _dev;
+			public MMDevice dev {
+				get { return _dev; }
+				set {
+					_dev = value;
+					devstr = (speaker() ? "( speaker )  " : "[ input ]  ") + dev.FriendlyName;
+				}
+			}
+			public Dev(MMDevice dev) {
+				this.dev = dev;
+			}
+			public override string ToString() {
+				return devstr;
+			}
+			public bool speaker() {
+				return dev.DataFlow == DataFlow.All || dev.DataFlow == DataFlow.Render;
+			}
+			public bool test() {
+				try {
+					if(!speaker())
+						new WasapiCapture(dev);
+					else
+						new WasapiLoopbackCapture(dev);
+						return true;
+				} catch {}
+				return false;
+			}
+			public int CompareTo(object obj) {
+				Dev o = (Dev)obj;
+				return ToString().CompareTo(o.ToString());
+			}
+		}
+		
+		
+		public Form1() {
+			InitializeComponent();
+		}
+		
+		void Form1_Load(object sender, EventArgs e) {
+			locker = new object();
+			gDev.Enabled = gStart.Enabled = false;
+			Application.DoEvents();
+			Timer t = new Timer();
+			t.Interval = 100;
+			t.Tick += new EventHandler(t_Tick);
+			t.Start();
+			trec = new Timer();
+			trec.Interval = 100;
+			trec.Tick += new EventHandler(trec_Tick);
+		}
+		
+		
+		void t_Tick(object sender, EventArgs e) {
+			((Timer)sender).Stop();
+			string oldText = gText.Text;
+			gTime.ForeColor = SystemColors.ControlDark;
+			gTime.Font = new Font(gTime.Font.FontFamily, gTime.Font.Size*5);
+			MMDeviceEnumerator DevEnum = new MMDeviceEnumerator();
+			//fill, sort
+			List<Dev> list = new List<Dev>();
+			foreach(MMDevice dev in DevEnum.EnumerateAudioEndPoints(DataFlow.All, DeviceState.All))
+				list.Add(new Dev(dev));
+			list.Sort();
+			//test all
+			for(int i=0; i<list.Count; i++) {
+				gText.Text = "\nEvaluating your devices\n\n" + new string('/', list.Count-i);
+				Application.DoEvents();
+				if(list[i].test())
+					gDev.Items.Add(list[i]);
+			}
+			// A missing, unparsable or out-of-range saved index falls back to the first device.
+			try { gDev.SelectedIndex = Convert.ToInt32(File.ReadAllText("SoundBottler.ini")); }
+			catch { gDev.SelectedIndex = 0; }
+			gText.Text = oldText;
+			gDev.Enabled = gStart.Enabled = true;
+			ticker = -1;
+		}
+		
+		void gDev_SelectedIndexChanged(object sender, EventArgs e) {
+			// Stores a position in the sorted, tested list, so it only matches while the same
+			// devices pass test().
+			File.WriteAllText("SoundBottler.ini", gDev.SelectedIndex.ToString());
+		}
+		
+		void fucking() {
+			Thread.Sleep(1000);
+			if(!disposeOK)
+				System.Diagnostics.Process.GetCurrentProcess().Kill();
+		}
+		
+		void gStart_Click(object sender, EventArgs e) {
+			//already running
+			lock(locker) {
+			if(ticker >= 0) {
+				// Watchdog: if the stop and dispose steps below do not finish within one second,
+				// the whole process is killed.
+				disposeOK = false;
+				new Thread(fucking).Start();
+				gStart.Text = "w  a  i  t";
+				Application.DoEvents();
+				wdt_waveIn.StopRecording();
+				wdt_writer.Close();
+				wdt_waveIn.Dispose();
+				wdt_writer.Dispose();
+				disposeOK = true;
+				gDev.Enabled = true;
+				gTime.ForeColor = SystemColors.ControlDark;
+				gStart.Text = "S T A R T";
+				ticker = -1;
+				return;
+			}
+			}
+			//start
+			ticker = 0;
+			gDev.Enabled = false;
+			string fname = DateTime.Now.ToString("yyyy-MM-dd_HH.mm.ss.wav");
+			Dev dev = (Dev)gDev.SelectedItem;
+			wdt_waveIn = (dev.speaker() ?
+				(IWaveIn)new WasapiLoopbackCapture(dev.dev) :
+				(IWaveIn)new WasapiCapture(dev.dev));
+			wdt_writer = new WaveFileWriter(fname, wdt_waveIn.WaveFormat);
+			wdt_waveIn.DataAvailable += new EventHandler<WaveInEventArgs>(wdt_OnDataAvailable);
+			wdt_waveIn.StartRecording();
+			gRate.Text = wdt_waveIn.WaveFormat.SampleRate+" Hz";
+			gSize.Text = wdt_waveIn.WaveFormat.BitsPerSample+" bit";
+			gCh.Text = wdt_waveIn.WaveFormat.Channels.ToString();
+			gEnc.Text = wdt_waveIn.WaveFormat.Encoding.ToString();
+			gTime.ForeColor = SystemColors.ControlText;
+			gStart.Text = "S T O P";
+			trec.Start();
+		}
+		
+		void wdt_OnDataAvailable(object sender, WaveInEventArgs e) {
+			wdt_writer.Write(e.Buffer, 0, e.BytesRecorded);
+			double v = 0;
+			for(int i=0; i<e.BytesRecorded; i+=4)
+				v = Math.Max(v, BitConverter.ToSingle(e.Buffer, i));
+			vu = Math.Max(v, vu);
+			// Seconds written so far. For example, 705600 bytes at 352800 bytes per second gives
+			// 2.
+			double len = wdt_writer.Length / wdt_writer.WaveFormat.AverageBytesPerSecond;
+			// ticker is shared with the UI thread, and -1 means idle. Checking it under the lock
+			// stops a late buffer from bringing back a time after Stop has set -1.
+			lock(locker) {
+			if(ticker >= 0)
+				ticker = (int)len;
+			}
+		}
+		
+		void trec_Tick(object sender, EventArgs e) {
+			if(ticker < 0) {
+				trec.Stop();
+				return;
+			}
+			//visual output
+			int ss = ticker / 60;
+			int mm = ticker % 60;
+			gTime.Text = string.Format("{0:00}:{1:00}", ss, mm);
+			gVu.Width = (int)(groupBox2.Width * vu);
+			// Reset each tick, so the meter shows the peak of roughly the last 100 ms.
+			vu = 0;
+		}
+		
+		void Form1_FormClosing(object sender, FormClosingEventArgs e) {
+			// Stop first so the WAV file is closed before the process is killed.
+			if(ticker >= 0)
+				gStart_Click(null, null);
+			System.Diagnostics.Process.GetCurrentProcess().Kill();
+		}
+	}
+}
