@@ -107,7 +107,6 @@ namespace SoundBottler {
 		
 		void gStart_Click(object sender, EventArgs e) {
 			//already running
-			lock(locker) {
 			if(ticker >= 0) {
 				// Watchdog: if the stop and dispose steps below do not finish within one second,
 				// the whole process is killed.
@@ -116,16 +115,19 @@ namespace SoundBottler {
 				gStart.Text = "w  a  i  t";
 				Application.DoEvents();
 				wdt_waveIn.StopRecording();
+				// Under the lock, so that no buffer is written into the closed file. Dispose waits
+				// for the capture thread, whose last buffer may wait for the lock, so it runs outside.
+				lock(locker) {
+				ticker = -1;
 				wdt_writer.Close();
+				}
 				wdt_waveIn.Dispose();
 				wdt_writer.Dispose();
 				disposeOK = true;
 				gDev.Enabled = true;
 				gTime.ForeColor = SystemColors.ControlDark;
 				gStart.Text = "S T A R T";
-				ticker = -1;
 				return;
-			}
 			}
 			//start
 			ticker = 0;
@@ -148,7 +150,10 @@ namespace SoundBottler {
 		}
 		
 		void wdt_OnDataAvailable(object sender, WaveInEventArgs e) {
-			wdt_writer.Write(e.Buffer, 0, e.BytesRecorded);
+			lock(locker) {
+			if(ticker >= 0)
+				wdt_writer.Write(e.Buffer, 0, e.BytesRecorded);
+			}
 			double v = 0;
 			for(int i=0; i<e.BytesRecorded; i+=4)
 				v = Math.Max(v, BitConverter.ToSingle(e.Buffer, i));
