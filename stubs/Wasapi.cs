@@ -37,9 +37,9 @@ namespace NAudio.CoreAudioApi {
 	}
 
 	public class WasapiCapture : IWaveIn {
-		readonly object gate = new object();
 		readonly WaveFileReader reader;
 		volatile bool recording;
+		Thread thread;
 
 		public WasapiCapture(MMDevice device) : this(device, DataFlow.Capture) {}
 
@@ -57,7 +57,8 @@ namespace NAudio.CoreAudioApi {
 
 		public void StartRecording() {
 			recording = true;
-			new Thread(Play) { IsBackground = true }.Start();
+			thread = new Thread(Play) { IsBackground = true };
+			thread.Start();
 		}
 
 		public void StopRecording() {
@@ -75,14 +76,9 @@ namespace NAudio.CoreAudioApi {
 					Thread.Sleep(5);
 					continue;
 				}
-				int n;
-				lock(gate) {
-					if(!recording)
-						break;
-					n = reader.Read(buffer, 0, buffer.Length);
-					if(n == 0)
-						reader.Position = 0;
-				}
+				int n = reader.Read(buffer, 0, buffer.Length);
+				if(n == 0)
+					reader.Position = 0;
 				if(n == 0 || !recording)
 					continue;
 				sent += n;
@@ -91,11 +87,12 @@ namespace NAudio.CoreAudioApi {
 			RecordingStopped?.Invoke(this, new StoppedEventArgs());
 		}
 
-		// Does not wait for the thread: its last buffer may be waiting on the caller's own lock.
+		// As WASAPI's does, waits for the capture thread to end.
 		public void Dispose() {
 			StopRecording();
-			lock(gate)
-				reader.Dispose();
+			if(thread != null)
+				thread.Join();
+			reader.Dispose();
 		}
 	}
 }

@@ -122,6 +122,8 @@ namespace SoundBottler.Tests {
 			Assert.Equal(format.Channels.ToString(), Find<Label>(form, "gCh").Text);
 			Assert.Equal("IeeeFloat", Find<Label>(form, "gEnc").Text);
 			Wait(300);
+			// The window is busy for a moment as STOP is pressed, while buffers keep coming.
+			form.BeginInvoke(new Action(() => Thread.Sleep(100)));
 			start.PerformClick();
 			Assert.Equal("S T A R T", start.Text);
 			Assert.True(dev.Enabled);
