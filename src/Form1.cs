@@ -35,9 +35,9 @@ namespace SoundBottler {
 			public bool test() {
 				try {
 					if(!speaker())
-						new WasapiCapture(dev);
+						new WasapiCapture(dev).Dispose();
 					else
-						new WasapiLoopbackCapture(dev);
+						new WasapiLoopbackCapture(dev).Dispose();
 						return true;
 				} catch {}
 				return false;
