@@ -87,9 +87,9 @@ namespace SoundBottler {
 			}
 			// A missing, unparsable or out-of-range saved index falls back to the first device.
 			try { gDev.SelectedIndex = Convert.ToInt32(File.ReadAllText("SoundBottler.ini")); }
-			catch { gDev.SelectedIndex = 0; }
+			catch { if(gDev.Items.Count > 0) gDev.SelectedIndex = 0; }
 			gText.Text = oldText;
-			gDev.Enabled = gStart.Enabled = true;
+			gDev.Enabled = gStart.Enabled = gDev.Items.Count > 0;
 			ticker = -1;
 		}
 		
