@@ -99,7 +99,7 @@ namespace SoundBottler {
 			File.WriteAllText("SoundBottler.ini", gDev.SelectedIndex.ToString());
 		}
 		
-		void fucking() {
+		void watchdog() {
 			Thread.Sleep(1000);
 			if(!disposeOK)
 				System.Diagnostics.Process.GetCurrentProcess().Kill();
@@ -111,7 +111,7 @@ namespace SoundBottler {
 				// Watchdog: if the stop and dispose steps below do not finish within one second,
 				// the whole process is killed.
 				disposeOK = false;
-				new Thread(fucking).Start();
+				new Thread(watchdog).Start();
 				gStart.Text = "w  a  i  t";
 				Application.DoEvents();
 				wdt_waveIn.StopRecording();
