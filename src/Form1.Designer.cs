@@ -253,8 +253,8 @@ namespace SoundBottler
 		System.Windows.Forms.Timer trec;
 		int ticker;
 		object locker;
-		NAudio.Wave.IWaveIn wdt_waveIn;
-		NAudio.Wave.WaveFileWriter wdt_writer;
+		NAudio.Wave.IWaveIn waveIn;
+		NAudio.Wave.WaveFileWriter writer;
 		bool disposeOK;
 	}
 }

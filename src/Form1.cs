@@ -114,15 +114,15 @@ namespace SoundBottler {
 				new Thread(watchdog).Start();
 				gStart.Text = "w  a  i  t";
 				Application.DoEvents();
-				wdt_waveIn.StopRecording();
+				waveIn.StopRecording();
 				// Under the lock, so that no buffer is written into the closed file. Dispose waits
 				// for the capture thread, whose last buffer may wait for the lock, so it runs outside.
 				lock(locker) {
 				ticker = -1;
-				wdt_writer.Close();
+				writer.Close();
 				}
-				wdt_waveIn.Dispose();
-				wdt_writer.Dispose();
+				waveIn.Dispose();
+				writer.Dispose();
 				disposeOK = true;
 				gDev.Enabled = true;
 				gTime.ForeColor = SystemColors.ControlDark;
@@ -134,25 +134,25 @@ namespace SoundBottler {
 			gDev.Enabled = false;
 			string fname = DateTime.Now.ToString("yyyy-MM-dd_HH.mm.ss.wav");
 			Dev dev = (Dev)gDev.SelectedItem;
-			wdt_waveIn = (dev.speaker() ?
+			waveIn = (dev.speaker() ?
 				(IWaveIn)new WasapiLoopbackCapture(dev.dev) :
 				(IWaveIn)new WasapiCapture(dev.dev));
-			wdt_writer = new WaveFileWriter(fname, wdt_waveIn.WaveFormat);
-			wdt_waveIn.DataAvailable += new EventHandler<WaveInEventArgs>(wdt_OnDataAvailable);
-			wdt_waveIn.StartRecording();
-			gRate.Text = wdt_waveIn.WaveFormat.SampleRate+" Hz";
-			gSize.Text = wdt_waveIn.WaveFormat.BitsPerSample+" bit";
-			gCh.Text = wdt_waveIn.WaveFormat.Channels.ToString();
-			gEnc.Text = wdt_waveIn.WaveFormat.Encoding.ToString();
+			writer = new WaveFileWriter(fname, waveIn.WaveFormat);
+			waveIn.DataAvailable += new EventHandler<WaveInEventArgs>(waveIn_DataAvailable);
+			waveIn.StartRecording();
+			gRate.Text = waveIn.WaveFormat.SampleRate+" Hz";
+			gSize.Text = waveIn.WaveFormat.BitsPerSample+" bit";
+			gCh.Text = waveIn.WaveFormat.Channels.ToString();
+			gEnc.Text = waveIn.WaveFormat.Encoding.ToString();
 			gTime.ForeColor = SystemColors.ControlText;
 			gStart.Text = "S T O P";
 			trec.Start();
 		}
 		
-		void wdt_OnDataAvailable(object sender, WaveInEventArgs e) {
+		void waveIn_DataAvailable(object sender, WaveInEventArgs e) {
 			lock(locker) {
 			if(ticker >= 0)
-				wdt_writer.Write(e.Buffer, 0, e.BytesRecorded);
+				writer.Write(e.Buffer, 0, e.BytesRecorded);
 			}
 			double v = 0;
 			for(int i=0; i<e.BytesRecorded; i+=4)
@@ -160,7 +160,7 @@ namespace SoundBottler {
 			vu = Math.Max(v, vu);
 			// Seconds written so far. For example, 705600 bytes at 352800 bytes per second gives
 			// 2.
-			double len = wdt_writer.Length / wdt_writer.WaveFormat.AverageBytesPerSecond;
+			double len = writer.Length / writer.WaveFormat.AverageBytesPerSecond;
 			// ticker is shared with the UI thread, and -1 means idle. Checking it under the lock
 			// stops a late buffer from bringing back a time after Stop has set -1.
 			lock(locker) {
