@@ -175,9 +175,9 @@ namespace SoundBottler {
 				return;
 			}
 			//visual output
-			int ss = ticker / 60;
-			int mm = ticker % 60;
-			gTime.Text = string.Format("{0:00}:{1:00}", ss, mm);
+			int mm = ticker / 60;
+			int ss = ticker % 60;
+			gTime.Text = string.Format("{0:00}:{1:00}", mm, ss);
 			gVu.Width = (int)(groupBox2.Width * vu);
 			// Reset each tick, so the meter shows the peak of roughly the last 100 ms.
 			vu = 0;
