@@ -135,8 +135,8 @@ namespace SoundBottler {
 			string fname = DateTime.Now.ToString("yyyy-MM-dd_HH.mm.ss.wav");
 			Dev dev = (Dev)gDev.SelectedItem;
 			waveIn = (dev.speaker() ?
-				(IWaveIn)new WasapiLoopbackCapture(dev.dev) :
-				(IWaveIn)new WasapiCapture(dev.dev));
+				new WasapiLoopbackCapture(dev.dev) :
+				new WasapiCapture(dev.dev));
 			writer = new WaveFileWriter(fname, waveIn.WaveFormat);
 			waveIn.DataAvailable += new EventHandler<WaveInEventArgs>(waveIn_DataAvailable);
 			waveIn.StartRecording();
